@@ -24,6 +24,7 @@ public class Bullet2dScript : MonoBehaviour {
 		coinAudio = GameObject.Find ("dotup").GetComponent<AudioSource> ();
 		bombAudio = GameObject.Find ("dotrgt").GetComponent<AudioSource> ();
 		coinHealth = GameObject.Find ("coinlevelboard");
+		initialVelocity = GetComponent<Rigidbody2D> ().velocity;
 		// The 1-or-5 test must come before the >= 4 test, or level 5 would get 0.005. On a bar of
 		// x-scale 1 these drain it in 25, 200 or 50 hits.
 		if (Mathf.Round(SpecialEffectsHelper.level) == 1 || Mathf.Round(SpecialEffectsHelper.level) == 5) {
