@@ -30,7 +30,7 @@ namespace UnityEngine {
 			foreach (MonoBehaviour script in scripts)
 				script.Send ("Update");
 			foreach (Repeat repeat in repeats.ToList ())
-				for (; repeat.next <= time && scene.Contains (repeat.script.gameObject); repeat.next += repeat.rate)
+				for (; repeat.next <= time; repeat.next += repeat.rate)
 					repeat.script.Send (repeat.method);
 			doomed.ForEach (Remove);
 			doomed.Clear ();
@@ -39,6 +39,7 @@ namespace UnityEngine {
 				SceneManager.activeScene = SceneManager.toLoad;
 				SceneManager.toLoad = null;
 			}
+			// Destroys land only here, so the repeats of a destroyed object stop here too.
 			repeats.RemoveAll (r => !scene.Contains (r.script.gameObject));
 			time += seconds;
 		}
